@@ -83,10 +83,9 @@ public class topingscript : MonoBehaviour {
                 }
             }
         }
-        // This is checked every frame, so the particles, sound and tweens restart on each frame
-        // while the count stays at exactly 8. A ninth click makes the count 9, and the block stops
-        // running.
-        if (GameManager.Instance.sitems == 8) {
+        // Runs once, when the eighth topping is placed: s_topng marks it done until Start clears
+        // it again.
+        if (GameManager.Instance.sitems == 8 && GameManager.Instance.s_topng != 10) {
             cmp.Play();
             scmp.Play();
             iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x", 4f, "y", 1.79, "time", 1f, "delay", 0.3f));
