@@ -128,7 +128,7 @@ public class iTween : MonoBehaviour
     /// </summary>
     void Begin()
     {
-        foreach (iTween other in GetComponents<iTween>())
+        foreach (iTween other in gameObject.GetComponents<iTween>())
         {
             if (other != this && other.running && !other.done && other.kind == kind)
             {
@@ -150,11 +150,6 @@ public class iTween : MonoBehaviour
         {
             to = kind == "scale" && args.ContainsKey("scale") ? (Vector3)args["scale"] : new Vector3(Number(args, "x", from.x), Number(args, "y", from.y), Number(args, "z", from.z));
         }
-    }
-
-    T[] GetComponents<T>() where T : Component
-    {
-        return gameObject.GetComponents<T>();
     }
 
     bool Same(Hashtable other)

@@ -108,7 +108,7 @@ namespace UnityEngine
         /// </summary>
         public static bool Press(GameObject target, Vector3 at)
         {
-            Vector3 p = target == null ? at : target.transform.position;
+            Vector3 p = target?.transform.position ?? at;
             if (target != null && !(target.activeInHierarchy && target.GetComponents<BoxCollider>().Any(c => c.enabled) && Math.Abs(p.x) <= 5.7f && Math.Abs(p.y) <= 3.2f))
             {
                 return false;
