@@ -34,6 +34,9 @@ public class JobTests
         Assert.DoesNotContain("inactive", Game.Line(output, "loadingbar pos"));
         Assert.EndsWith("playing", Game.Line(output, "bg_sound pos"));
         Assert.Equal(1, Game.Count(output, "sound bg_sound"));
+        SceneManager.LoadScene("splash"); // opened again, its scene keeps one music object
+        Game.Run("wait 2.5");
+        Assert.Single(UnityEngine.Object.FindObjectsOfType<BgSoundScript>(), b => b.name == "bg_sound");
     }
 
     [Fact]

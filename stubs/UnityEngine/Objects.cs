@@ -29,6 +29,12 @@ namespace UnityEngine
             ((target as GameObject) ?? ((Component)target).gameObject).kept = true;
         }
 
+        /// <summary>The T components of the objects active in the hierarchy.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Component
+        {
+            return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToArray();
+        }
+
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject copy = ((GameObject)original).Copy(original.name + "(Clone)");
