@@ -206,7 +206,7 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Behaviours(Func<MonoBehaviour, bool> which)
         {
-            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(which).ToList();
+            return Object.FindObjectsOfType<MonoBehaviour>().Where(which).ToList();
         }
 
         /// <summary>Every object not kept by DontDestroyOnLoad goes, with its coroutines and tweens; then the host builds the scene.</summary>
