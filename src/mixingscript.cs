@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 /// <summary>
@@ -28,7 +27,7 @@ public class mixingscript : MonoBehaviour
 		this.yst.GetComponent<BoxCollider>().enabled = false;
 		// Coroutines here are started by string name, so renaming one of these methods breaks the
 		// chain without a compile error.
-		base.StartCoroutine("textwork");
+		StartCoroutine("textwork");
 		GameObject.Find("wsplash").GetComponent<MeshRenderer>().enabled = false;
 		// The "oncomplete" name must match a method on OnCompleteTarget. Here it arms the jug once
 		// the slide-in ends.
@@ -43,7 +42,7 @@ public class mixingscript : MonoBehaviour
 			"oncomplete",
 			"dragjug",
 			"OnCompleteTarget",
-			base.gameObject
+			gameObject
 		}));
 		iTween.MoveTo(GameObject.Find("indicator"), iTween.Hash(new object[]
 		{
@@ -134,7 +133,7 @@ public class mixingscript : MonoBehaviour
 					"oncomplete",
 					"dragflour",
 					"OnCompleteTarget",
-					base.gameObject,
+					gameObject,
 					"delay",
 					0.3f
 				}));
@@ -223,7 +222,6 @@ public class mixingscript : MonoBehaviour
 		this.wtr.AddComponent<Drag>();
 		yield return new WaitForSeconds(0.1f);
 		this.wtr.GetComponent<BoxCollider>().enabled = true;
-		yield break;
 	}
 
 	/// <summary>
@@ -245,7 +243,6 @@ public class mixingscript : MonoBehaviour
 		GameObject.Find("wsplash").GetComponent<tk2dSpriteAnimator>().Play();
 		GameObject.Find("s_water").GetComponent<AudioSource>().Play();
 		GameManager.Instance.jwtr = true;
-		yield break;
 	}
 
 	/// <summary>
@@ -253,7 +250,7 @@ public class mixingscript : MonoBehaviour
 	/// </summary>
 	public void jugcall()
 	{
-		base.StartCoroutine("jugwork");
+		StartCoroutine("jugwork");
 	}
 
 	private IEnumerator dragflour()
@@ -262,7 +259,6 @@ public class mixingscript : MonoBehaviour
 		this.flor.AddComponent<Drag>();
 		yield return new WaitForSeconds(0.1f);
 		this.flor.GetComponent<BoxCollider>().enabled = true;
-		yield break;
 	}
 
 	/// <summary>
@@ -329,7 +325,7 @@ public class mixingscript : MonoBehaviour
 			"oncomplete",
 			"dragoil",
 			"OnCompleteTarget",
-			base.gameObject
+			gameObject
 		}));
 		iTween.MoveTo(GameObject.Find("indicator"), iTween.Hash(new object[]
 		{
@@ -342,12 +338,11 @@ public class mixingscript : MonoBehaviour
 			"delay",
 			0.1f
 		}));
-		yield break;
 	}
 
 	public void flourcall()
 	{
-		base.StartCoroutine("flourwork");
+		StartCoroutine("flourwork");
 	}
 
 	private IEnumerator dragoil()
@@ -356,7 +351,6 @@ public class mixingscript : MonoBehaviour
 		this.ol.AddComponent<Drag>();
 		yield return new WaitForSeconds(0.1f);
 		this.ol.GetComponent<BoxCollider>().enabled = true;
-		yield break;
 	}
 
 	/// <summary>
@@ -426,7 +420,7 @@ public class mixingscript : MonoBehaviour
 			"oncomplete",
 			"dragsugar",
 			"OnCompleteTarget",
-			base.gameObject
+			gameObject
 		}));
 		iTween.MoveTo(GameObject.Find("indicator"), iTween.Hash(new object[]
 		{
@@ -439,12 +433,11 @@ public class mixingscript : MonoBehaviour
 			"delay",
 			0.1f
 		}));
-		yield break;
 	}
 
 	public void oilcall()
 	{
-		base.StartCoroutine("oilwork");
+		StartCoroutine("oilwork");
 	}
 
 	private IEnumerator dragsugar()
@@ -453,7 +446,6 @@ public class mixingscript : MonoBehaviour
 		this.sugr.AddComponent<Drag>();
 		yield return new WaitForSeconds(0.1f);
 		this.sugr.GetComponent<BoxCollider>().enabled = true;
-		yield break;
 	}
 
 	/// <summary>
@@ -519,7 +511,7 @@ public class mixingscript : MonoBehaviour
 			"oncomplete",
 			"dragsalt",
 			"OnCompleteTarget",
-			base.gameObject
+			gameObject
 		}));
 		iTween.MoveTo(GameObject.Find("indicator"), iTween.Hash(new object[]
 		{
@@ -532,12 +524,11 @@ public class mixingscript : MonoBehaviour
 			"delay",
 			0.1f
 		}));
-		yield break;
 	}
 
 	public void sugarcall()
 	{
-		base.StartCoroutine("sugarwork");
+		StartCoroutine("sugarwork");
 	}
 
 	private IEnumerator dragsalt()
@@ -546,7 +537,6 @@ public class mixingscript : MonoBehaviour
 		this.slt.AddComponent<Drag>();
 		yield return new WaitForSeconds(0.1f);
 		this.slt.GetComponent<BoxCollider>().enabled = true;
-		yield break;
 	}
 
 	/// <summary>
@@ -612,7 +602,7 @@ public class mixingscript : MonoBehaviour
 			"oncomplete",
 			"dragybowl",
 			"OnCompleteTarget",
-			base.gameObject
+			gameObject
 		}));
 		iTween.MoveTo(GameObject.Find("indicator"), iTween.Hash(new object[]
 		{
@@ -625,12 +615,11 @@ public class mixingscript : MonoBehaviour
 			"delay",
 			0.1f
 		}));
-		yield break;
 	}
 
 	public void saltcall()
 	{
-		base.StartCoroutine("saltwork");
+		StartCoroutine("saltwork");
 	}
 
 	private IEnumerator dragybowl()
@@ -639,7 +628,6 @@ public class mixingscript : MonoBehaviour
 		this.yst.AddComponent<Drag>();
 		yield return new WaitForSeconds(0.1f);
 		this.yst.GetComponent<BoxCollider>().enabled = true;
-		yield break;
 	}
 
 	/// <summary>
@@ -704,7 +692,7 @@ public class mixingscript : MonoBehaviour
 			"oncomplete",
 			"dragegg",
 			"OnCompleteTarget",
-			base.gameObject
+			gameObject
 		}));
 		iTween.MoveTo(GameObject.Find("indicator"), iTween.Hash(new object[]
 		{
@@ -717,12 +705,11 @@ public class mixingscript : MonoBehaviour
 			"delay",
 			0.1f
 		}));
-		yield break;
 	}
 
 	public void yeastcall()
 	{
-		base.StartCoroutine("yeastwork");
+		StartCoroutine("yeastwork");
 	}
 
 	private IEnumerator dragegg()
@@ -731,7 +718,6 @@ public class mixingscript : MonoBehaviour
 		this.egg.AddComponent<Drag>();
 		yield return new WaitForSeconds(0.1f);
 		this.egg.GetComponent<BoxCollider>().enabled = true;
-		yield break;
 	}
 
 	/// <summary>
@@ -821,7 +807,7 @@ public class mixingscript : MonoBehaviour
 			"oncomplete",
 			"dragmachine",
 			"OnCompleteTarget",
-			base.gameObject
+			gameObject
 		}));
 		iTween.MoveTo(GameObject.Find("indicator"), iTween.Hash(new object[]
 		{
@@ -834,12 +820,11 @@ public class mixingscript : MonoBehaviour
 			"delay",
 			0.1f
 		}));
-		yield break;
 	}
 
 	public void eggcall()
 	{
-		base.StartCoroutine("eggwork");
+		StartCoroutine("eggwork");
 	}
 
 	private IEnumerator dragmachine()
@@ -848,7 +833,6 @@ public class mixingscript : MonoBehaviour
 		this.rolr.AddComponent<Drag>();
 		yield return new WaitForSeconds(0.1f);
 		this.rolr.GetComponent<BoxCollider>().enabled = true;
-		yield break;
 	}
 
 	/// <summary>
@@ -868,7 +852,6 @@ public class mixingscript : MonoBehaviour
 		GameObject.Find("s_mixer").GetComponent<AudioSource>().Play();
 		// Setting flr hands the ingredient-to-dough crossfade and the finish to Update.
 		GameManager.Instance.flr = true;
-		yield break;
 	}
 
 	/// <summary>
@@ -903,12 +886,11 @@ public class mixingscript : MonoBehaviour
 			"scale",
 			new Vector3(0f, 0f, 0f)
 		}));
-		yield break;
 	}
 
 	public void rolercall()
 	{
-		base.StartCoroutine("rolerwork");
+		StartCoroutine("rolerwork");
 	}
 
 	/// <summary>
