@@ -293,7 +293,7 @@ public class Drag : MonoBehaviour {
 							GameObject.Find("machine").transform.position=new Vector2(-0.86f,-0.36f);
 							iTween.MoveTo(GameObject.Find("indicator"), iTween.Hash("x", 8f, "y", -0.3f, "time", 1.0f));
 							Destroy(GameObject.Find("machine").GetComponent<Drag>());
-							GameObject.Find("mixtureobject").GetComponent<mixingscript>().rolercall();
+							GameObject.Find("mixtureobject").GetComponent<mixingscript>().machinecall();
 						}
 					}
 					

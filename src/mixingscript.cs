@@ -839,7 +839,7 @@ public class mixingscript : MonoBehaviour
 	/// The shake lasts 6 s. Update stops it early when the mixing fade finishes, at about 201
 	/// frames.
 	/// </summary>
-	private IEnumerator rolerwork()
+	private IEnumerator machinework()
 	{
 		yield return new WaitForSeconds(0.2f);
 		iTween.ShakeRotation(this.rolr, iTween.Hash(new object[]
@@ -888,9 +888,9 @@ public class mixingscript : MonoBehaviour
 		}));
 	}
 
-	public void rolercall()
+	public void machinecall()
 	{
-		StartCoroutine("rolerwork");
+		StartCoroutine("machinework");
 	}
 
 	/// <summary>
