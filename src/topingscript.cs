@@ -74,9 +74,9 @@ public class topingscript : MonoBehaviour {
                                 cmp.Play();
                                 // titms must be a valid index into items. It is set only by
                                 // i_select.
-                                GameObject Mytime = (GameObject)Instantiate(items[GameManager.Instance.titms], Position, transform.localRotation);
+                                GameObject topping = Instantiate(items[GameManager.Instance.titms], Position, transform.localRotation);
                                 GameManager.Instance.sitems = GameManager.Instance.sitems + 1;
-                                Mytime.transform.parent = GameObject.Find("dough").transform;
+                                topping.transform.parent = GameObject.Find("dough").transform;
                             }
                         }
                     }

@@ -35,12 +35,12 @@ namespace UnityEngine
             return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToArray();
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject copy = ((GameObject)original).Copy(original.name + "(Clone)");
+            GameObject copy = (original as GameObject).Copy(original.name + "(Clone)");
             copy.transform.position = position;
             copy.transform.localRotation = rotation;
-            return copy;
+            return copy as T;
         }
     }
 
