@@ -55,16 +55,16 @@ public class dressupscript : MonoBehaviour
 
         GameManager.Instance.s_btn = true;
         GameManager.Instance.i_s = i;
-        // a is the item the button shows next. Shirts run 1 to 5: i=3 gives a=4, and i=5 wraps to
-        // 1. For i above 5, a stays 1 and itemNumber is left unchanged.
-        int a = 1;
+        // next is the item the button previews. Shirts run 1 to 5: i=3 gives next=4, and i=5 wraps
+        // to 1. For i above 5, next stays 1 and itemNumber is left unchanged.
+        int next = 1;
         if (i < 5)
         {
-            a = i + 1;
+            next = i + 1;
         }
         else if (i == 5)
         {
-            a = 1;
+            next = 1;
         }
         // The button stays disabled through the 0.2 s wait and comes back only after both sprites
         // are swapped.
@@ -80,11 +80,11 @@ public class dressupscript : MonoBehaviour
             GameObject.Find("s_b").GetComponent<tk2dButton>().itemNumber = 1;
         }
         yield return new WaitForSeconds(0.2f);
-        // The chef wears "s" + i while the button previews "s" + a, e.g. s3 on the chef and s4 on
-        // the button.
+        // The chef wears "s" + i while the button previews "s" + next, e.g. s3 on the chef and s4
+        // on the button.
         GameObject.Find("shirt").GetComponent<tk2dSprite>().SetSprite("s" + i);
         GameObject.Find("shirt").GetComponent<MeshRenderer>().enabled = true;
-        GameObject.Find("s_b").GetComponent<tk2dSprite>().SetSprite("s" + a);
+        GameObject.Find("s_b").GetComponent<tk2dSprite>().SetSprite("s" + next);
         GameObject.Find("s_b").GetComponent<tk2dButton>().enabled = true;
 
     }
@@ -98,14 +98,14 @@ public class dressupscript : MonoBehaviour
         GameManager.Instance.c_btn = true;
         GameManager.Instance.i_c = i;
         // Caps run 1 to 7: i=7 wraps to 1.
-        int a = 1;
+        int next = 1;
         if (i < 7)
         {
-            a = i + 1;
+            next = i + 1;
         }
         else if (i == 7)
         {
-            a = 1;
+            next = 1;
         }
         GameObject.Find("c_b").GetComponent<tk2dButton>().enabled = false;
         if (i < 7)
@@ -121,7 +121,7 @@ public class dressupscript : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         GameObject.Find("cap").GetComponent<tk2dSprite>().SetSprite("c" + i);
         GameObject.Find("cap").GetComponent<MeshRenderer>().enabled = true;
-        GameObject.Find("c_b").GetComponent<tk2dSprite>().SetSprite("c" + a);
+        GameObject.Find("c_b").GetComponent<tk2dSprite>().SetSprite("c" + next);
         GameObject.Find("c_b").GetComponent<tk2dButton>().enabled = true;
 
     }
@@ -135,14 +135,14 @@ public class dressupscript : MonoBehaviour
         GameManager.Instance.p_btn = true;
         GameManager.Instance.i_p = i;
         // Trousers run 1 to 5, the same as shirts.
-        int a = 1;
+        int next = 1;
         if (i < 5)
         {
-            a = i + 1;
+            next = i + 1;
         }
         else if (i == 5)
         {
-            a = 1;
+            next = 1;
         }
         GameObject.Find("p_b").GetComponent<tk2dButton>().enabled = false;
         if (i < 5)
@@ -158,7 +158,7 @@ public class dressupscript : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         GameObject.Find("pent").GetComponent<tk2dSprite>().SetSprite("p" + i);
         GameObject.Find("pent").GetComponent<MeshRenderer>().enabled = true;
-        GameObject.Find("p_b").GetComponent<tk2dSprite>().SetSprite("p" + a);
+        GameObject.Find("p_b").GetComponent<tk2dSprite>().SetSprite("p" + next);
         GameObject.Find("p_b").GetComponent<tk2dButton>().enabled = true;
 
     }
