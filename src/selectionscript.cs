@@ -12,9 +12,9 @@ public class selectionscript : MonoBehaviour
 GameManager.Instance.slct_pizza = 0;
 
 // Each choice pulses between its current scale and 1.2 over one second, forever, via pingPong.
-iTween.ScaleTo(	GameObject.Find("weddingpizza"),iTween.Hash("scale", new UnityEngine.Vector3(1.2f,1.2f,1f),"time",1.0f,"looptype",iTween.LoopType.pingPong,"easetype","linear"));
-iTween.ScaleTo(	GameObject.Find("partypizza"),iTween.Hash("scale", new UnityEngine.Vector3(1.2f,1.2f,1f),"time",1.0f,"looptype",iTween.LoopType.pingPong,"easetype","linear"));
-iTween.ScaleTo(	GameObject.Find("bdaypizza"),iTween.Hash("scale", new UnityEngine.Vector3(1.2f,1.2f,1f),"time",1.0f,"looptype",iTween.LoopType.pingPong,"easetype","linear"));
+iTween.ScaleTo(	GameObject.Find("weddingpizza"),iTween.Hash("scale", new Vector3(1.2f,1.2f,1f),"time",1.0f,"looptype",iTween.LoopType.pingPong,"easetype","linear"));
+iTween.ScaleTo(	GameObject.Find("partypizza"),iTween.Hash("scale", new Vector3(1.2f,1.2f,1f),"time",1.0f,"looptype",iTween.LoopType.pingPong,"easetype","linear"));
+iTween.ScaleTo(	GameObject.Find("bdaypizza"),iTween.Hash("scale", new Vector3(1.2f,1.2f,1f),"time",1.0f,"looptype",iTween.LoopType.pingPong,"easetype","linear"));
 
 
 	
